@@ -1,33 +1,8 @@
-using SearchDemo.Models;
-using System;
-using System.Linq.Expressions;
-using System.Web.Mvc;
-using SearchDemo.Attributes;
-using System.Dynamic;
 using System.Data;
-using DapperExtensions;
 using DapperExtensions.Sql;
 
 namespace SearchDemo.Controllers
 {
-    /// <summary>
-    /// One filter condition. Value is an object, so its type depends on the column chosen.
-    /// </summary>
-    public class Predicate
-    {
-        /// <summary>
-        /// 列名
-        /// </summary>
-        public string ColumnItem { get; set; }
-        /// <summary>
-        /// 运算符
-        /// </summary>
-        public string OperatorItem { get; set; }
-        /// <summary>
-        /// 值
-        /// </summary>
-        public object Value { get; set; }
-    }
     public class SqlHelper
     {
         private static readonly string connectionString =
