@@ -78,8 +78,7 @@ namespace SearchDemo.Controllers
             // Convert boxes value-type properties so the body fits Func<Account, object>;
             // ColumnItem must name a public Account property.
             var property = Expression.Convert(Expression.Property(parameter, p.ColumnItem), typeof(object));
-            Expression<Func<Account, object>> expr = Expression.Lambda<Func<Account, object>>(property, parameter);
-            return expr;
+            return Expression.Lambda<Func<Account, object>>(property, parameter);
         }
     }
 }
